@@ -250,6 +250,8 @@ namespace Packager
             }
             
 			InitializeComponent();
+			// The form scales itself while loading, which raises Resize before Form1_Load runs.
+			currentSize = this.Size.Height;
 		}
 
         /// <summary>

@@ -1,0 +1,30 @@
+namespace Packager.Properties
+{
+    /// <summary>
+    /// Strongly typed access to Properties\Resources.resx.
+    /// </summary>
+    internal class Resources
+    {
+        private static global::System.Resources.ResourceManager resourceMan;
+
+        internal static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (resourceMan == null)
+                {
+                    resourceMan = new global::System.Resources.ResourceManager("Packager.Properties.Resources", typeof(Resources).Assembly);
+                }
+                return resourceMan;
+            }
+        }
+
+        internal static global::System.Drawing.Bitmap RailSim_Logo
+        {
+            get
+            {
+                return (global::System.Drawing.Bitmap)ResourceManager.GetObject("RailSim_Logo");
+            }
+        }
+    }
+}
