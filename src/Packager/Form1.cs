@@ -1348,7 +1348,7 @@ namespace Packager
         #region setupInstallChooseDirectoryClick
         private void setupInstallChooseDirectoryClick(Object sender, System.EventArgs e)
         {
-            findRailSim();
+            setupInstallChooseDirectory();
             // Set focus onto first element with focus
             nextFindDirectory.Focus();
         }
@@ -1548,6 +1548,7 @@ namespace Packager
                 if (railSimFiles[i].LastWriteTime.CompareTo(earliestFile) == -1)
                 {
                     Console.WriteLine("Success");
+                    earliestFile = railSimFiles[i].LastWriteTime;
                     bestMatch = railSimFiles[i];
                 }
                 else
