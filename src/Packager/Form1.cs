@@ -2740,9 +2740,10 @@ namespace Packager
                             writeXMLToZip(package, "\\Content\\Routes\\" + currentRouteID + "\\ScenarioInfo.xml", scenarioFiles, scenarioList);
                             if (i < scenarioIDs.Length - 1)
                             {
-                                // Start the next group with the following route. scenarioList is
-                                // not cleared here, so later groups also carry the earlier IDs.
+                                // Start the next group with the following route and an empty
+                                // scenarioList, so each group carries only its own IDs.
                                 currentRouteID = scenarioRouteIDs[i + 1];
+                                scenarioList = new String[0];
                             }
                         }
                     }
