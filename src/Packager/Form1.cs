@@ -914,6 +914,7 @@ namespace Packager
 			this.button2.Size = new System.Drawing.Size(75, 23);
 			this.button2.TabIndex = 16;
 			this.button2.Text = "Cancel";
+			this.button2.Click += new System.EventHandler(this.CancelClick);
 			// 
 			// label8
 			// 

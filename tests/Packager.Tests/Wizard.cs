@@ -44,6 +44,14 @@ namespace Packager.Tests
             Click(form, "nextFindDirectoryClick");
         }
 
+        // Chooses asset folder A of the stand-in install and moves on to the name page.
+        public static void ToName(Form1 form, String install)
+        {
+            ToContents(form, install);
+            Add(form, 1, "A");
+            Click(form, "nextChoosePackageContentsClick");
+        }
+
         // The node reached by following the backslash-separated texts from the tree's root.
         public static TreeNode Node(TreeView tree, String path)
         {
