@@ -1195,9 +1195,6 @@ namespace Packager
         {
             // Sets current size to currentSize variable - this starter size for the window is used when resizeWindow is called
             currentSize = this.Size.Height;
-            // ResizeWindow - used to alert the user that if the window is resized a new component of RailSim Creator will offer more info for the user. This should not be used to resize the
-            // RailSim Creator, and any architecture in place to represent such is not expected to work under normal circumstances. To enable ResizeWindow so everything works as expected,
-            // file an error with the changelist that leads to the error so the architecture can be developed further to support this funcionality.
             this.MaximizeBox = false;
             // The window can only grow in height, up to the primary screen's height, and never in
             // width.
@@ -3310,13 +3307,9 @@ namespace Packager
         //----------------------------------------------------------------------------------------------------------------------------------------
         #region ResizeWindow
         //----------------------------------------------------------------------------------------------------------------------------------------
-        // ResizeWindow - used to alert the user that if the window is resized a new component of RailSim Creator will offer more info for the user. This should not be used to resize the
-        // RailSim Creator, and any architecture in place to represent such is not expected to work under normal circumstances. To enable ResizeWindow so everything works as expected,
-        // file an error with the changelist that leads to the error so the architecture can be developed further to support this funcionality.
-        // Unfortunately the resize feature does not work in its current format
+        // ResizeWindow - when the window is made taller, moves the buttons down and grows the panels and trees by the height change
         private void ResizeWindow(System.Object sender, System.EventArgs e)
         {
-            // Problems - components don't scale
             int diff;
             // Panels and tabs grow by the height change, and buttons move down by it. currentSize
             // then records the new height.
