@@ -15,7 +15,7 @@ namespace Serz
                 return 1;
             }
             String xmlPath = Path.ChangeExtension(args[0], ".xml");
-            File.WriteAllBytes(xmlPath, File.ReadAllBytes(args[0]));
+            File.Copy(args[0], xmlPath, true);
             Console.WriteLine("Written " + xmlPath);
             return 0;
         }
