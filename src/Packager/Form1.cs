@@ -1360,7 +1360,9 @@ namespace Packager
             key = key.OpenSubKey("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\{0824EE6D-137F-4B83-9628-8E7B000BEBA6}", false);
             if (key != null)
             {
-                location = key.GetValue("InstallLocation").ToString();
+                // A key without the value reads as "", the same as no key.
+                location = key.GetValue("InstallLocation", "").ToString();
+                key.Close();
                 Console.WriteLine(location);
                 // A trailing backslash is dropped so that later "\Assets" style joins do not
                 // double it.
@@ -1394,6 +1396,7 @@ namespace Packager
             {
                 string path = iRailSimDirectoryBrowser.SelectedPath;
                 DirectoryInfo dir = new DirectoryInfo(path);
+                directorySearchLabel.Text = dir.FullName;
                 manualDirectoryChoice(dir, true);
             }
             Console.WriteLine("Directory Browser Closed");
@@ -1756,9 +1759,6 @@ namespace Packager
                         }
                     }
                 }
-
-                // return success!
-                directorySearchLabel.Text = dir.FullName;
 
                 // Confirm that the directory is valid - i.e. contains plugins directory and GameManager.rsp file and a Routes.xml file
                 if(choosable)
@@ -2404,7 +2404,8 @@ namespace Packager
             if (validName(packageNameBox.Text))
             {
                 invalidNameError.Text = "";
-                nextNamePackage.Enabled = true;
+                // An empty name leaves Next disabled, as it is when the page opens.
+                nextNamePackage.Enabled = packageNameBox.Text != "";
             }
             else
             {

@@ -21,6 +21,16 @@ namespace Packager.Tests
             return Wizard.Get<Button>(form, "nextFindDirectory");
         }
 
+        static void AssertNotFoundOnEntering()
+        {
+            using (Form1 form = Wizard.Open())
+            {
+                Wizard.Click(form, "nextPackagerIntroClick");
+                Assert.Equal("Your RailSim install directory could not be found", Message(form));
+                Assert.False(Next(form).Enabled);
+            }
+        }
+
         [Fact]
         public void EnteringThePageReadsTheInstallFolderFromTheRegistry()
         {
@@ -40,17 +50,18 @@ namespace Packager.Tests
                         Assert.Equal(Found, Message(form));
                         Assert.True(Next(form).Enabled);
                     }
+                    // The key without its InstallLocation value, then no key at all.
+                    using (RegistryKey key = Registry.LocalMachine.OpenSubKey(UninstallKey, true))
+                    {
+                        key.DeleteValue("InstallLocation");
+                    }
+                    AssertNotFoundOnEntering();
                 }
                 finally
                 {
                     Registry.LocalMachine.DeleteSubKeyTree(UninstallKey);
                 }
-                using (Form1 form = Wizard.Open())
-                {
-                    Wizard.Click(form, "nextPackagerIntroClick");
-                    Assert.Equal("Your RailSim install directory could not be found", Message(form));
-                    Assert.False(Next(form).Enabled);
-                }
+                AssertNotFoundOnEntering();
             }
         }
 
@@ -81,6 +92,14 @@ namespace Packager.Tests
                     Wizard.Call(form, "locateDirectoryEnter", box, enter);
                     Assert.False(contents.Visible);
                 }
+                // A typed drive letter stays as typed, not swapped for the folder it resolves to.
+                String before = Environment.CurrentDirectory;
+                Environment.CurrentDirectory = standIn.Root;
+                Directory.CreateDirectory(Path.Combine(standIn.Root, "c:"));
+                box.Text = "c:";
+                Environment.CurrentDirectory = before;
+                Assert.Equal("c:", box.Text);
+                Assert.Equal("RailSim not found in this Directory", Message(form));
                 foreach (String marked in new String[] { "OnlyPlugins", "OnlyRoutes" })
                 {
                     box.Text = standIn.Root + "\\" + marked;
