@@ -128,7 +128,7 @@ namespace Packager
         private System.Windows.Forms.Label informationLabelChooseDirectory;
 
         // FolderBrowserDialog
-        private System.Windows.Forms.FolderBrowserDialog iRailSimDirectoryBrowser;
+        private System.Windows.Forms.FolderBrowserDialog railSimDirectoryBrowser;
 
         // directorySearchLabel
         private System.Windows.Forms.TextBox directorySearchLabel;
@@ -349,7 +349,7 @@ namespace Packager
 			this.railSimDirectorySelect = new System.Windows.Forms.Button();
 			this.previousFindDirectory = new System.Windows.Forms.Button();
 			this.label16 = new System.Windows.Forms.Label();
-			this.iRailSimDirectoryBrowser = new System.Windows.Forms.FolderBrowserDialog();
+			this.railSimDirectoryBrowser = new System.Windows.Forms.FolderBrowserDialog();
 			this.selectPackageLocationPanel = new System.Windows.Forms.Panel();
 			this.NoSuchFileError = new System.Windows.Forms.Label();
 			this.packageLocationLabel = new System.Windows.Forms.TextBox();
@@ -815,7 +815,7 @@ namespace Packager
 			this.railSimDirectorySelect.Size = new System.Drawing.Size(75, 23);
 			this.railSimDirectorySelect.TabIndex = 23;
 			this.railSimDirectorySelect.Text = "Browse";
-			this.railSimDirectorySelect.Click += new System.EventHandler(this.icfRailSimDirectorySelectClick);
+			this.railSimDirectorySelect.Click += new System.EventHandler(this.railSimDirectorySelectClick);
 			// 
 			// previousFindDirectory
 			// 
@@ -1386,15 +1386,15 @@ namespace Packager
 
         
         //--------------------- choose Install Directory Panel - Event Listeners for Components -----------------
-        #region icfRailSimDirectorySelectClick
-        private void icfRailSimDirectorySelectClick(Object sender, System.EventArgs e)
+        #region railSimDirectorySelectClick
+        private void railSimDirectorySelectClick(Object sender, System.EventArgs e)
         {
             // A new folder choice forces the contents trees to be rebuilt on the next Next.
             updateContents = true;
             Console.WriteLine("Directory Browser Opened");
-            if (iRailSimDirectoryBrowser.ShowDialog() != DialogResult.Cancel)
+            if (railSimDirectoryBrowser.ShowDialog() != DialogResult.Cancel)
             {
-                string path = iRailSimDirectoryBrowser.SelectedPath;
+                string path = railSimDirectoryBrowser.SelectedPath;
                 DirectoryInfo dir = new DirectoryInfo(path);
                 directorySearchLabel.Text = dir.FullName;
                 manualDirectoryChoice(dir, true);
