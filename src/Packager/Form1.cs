@@ -1979,14 +1979,11 @@ namespace Packager
         private void addNode(System.Windows.Forms.TreeView tree, System.Windows.Forms.TreeNode node)
         {
             nextChoosePackageContents.Enabled = true;
-            // This clone is not used. traversePath makes its own clone at the last level.
-            TreeNode newNode = (TreeNode)node.Clone();
             // Not found - need to break down node into it's branch and insert it
             // breaks down FullPath into its component parts. I.e. A file two sub folders deep will return directories A...
             // \\B...\\C...\\File. Is source of bug?
             String[] breakDown = breakDownPath(node.FullPath);
-            System.Windows.Forms.TreeNodeCollection nodeCollection = tree.Nodes;
-            traversePath(nodeCollection, breakDown, 0, node);
+            traversePath(tree.Nodes, breakDown, 0, node);
         }
 
         /// <summary>
@@ -2154,8 +2151,6 @@ namespace Packager
 
         private void treeDragDrop(System.Object sender, System.Windows.Forms.DragEventArgs e)
         {
-            String source = sender.ToString();
-            String[] formats = e.Data.GetFormats();
             if (e.Data.GetDataPresent("System.Windows.Forms.TreeNode", false))
             {
                 TreeView dropSender = (TreeView)sender;
@@ -2189,32 +2184,31 @@ namespace Packager
             }
             else if (e.Data.GetDataPresent("FileDrop", false))
             {
-                IDataObject temp = e.Data;
-                String[] formatsTemp = (String[])temp.GetData("FileDrop");
+                String[] droppedPaths = (String[])e.Data.GetData("FileDrop");
                 Console.WriteLine("FILE LOCATIONS - ");
 
-                for (int i = 0; i < formatsTemp.Length; i++)
+                for (int i = 0; i < droppedPaths.Length; i++)
                 {
-                    Console.WriteLine(formatsTemp[i]);
+                    Console.WriteLine(droppedPaths[i]);
                     String pathAssets = directorySearchLabel.Text + "\\Assets\\";
                     String pathContent = directorySearchLabel.Text + "\\Content\\Routes\\";
-                    if (checkRoute(formatsTemp[i], pathAssets))
+                    if (checkRoute(droppedPaths[i], pathAssets))
                     {
                         // Folders under Assets\Brimedor are taken only when the program is started
                         // with -Developer.
-                        if (!checkRoute(formatsTemp[i], pathAssets + "Brimedor") || developer)
+                        if (!checkRoute(droppedPaths[i], pathAssets + "Brimedor") || developer)
                         {
                             // The asset path is made relative to Assets\. For example,
                             // "<install>\Assets\A\B" becomes "A\B".
-                            addAssetsToList(formatsTemp[i].Substring(pathAssets.Length, formatsTemp[i].Length - pathAssets.Length), formatsTemp[i]);
+                            addAssetsToList(droppedPaths[i].Substring(pathAssets.Length, droppedPaths[i].Length - pathAssets.Length), droppedPaths[i]);
                             packageContents.SelectedIndex = 1;
                         }
                     }
-                    else if(checkRoute(formatsTemp[i], pathContent))
+                    else if(checkRoute(droppedPaths[i], pathContent))
                     {
                         // Dropped route paths are made relative to Content and prefixed with
                         // "Routes\", to match the tree layout.
-                        addRouteAndScenariosToList("Routes\\" + formatsTemp[i].Substring(pathContent.Length, formatsTemp[i].Length - pathContent.Length));
+                        addRouteAndScenariosToList("Routes\\" + droppedPaths[i].Substring(pathContent.Length, droppedPaths[i].Length - pathContent.Length));
                         packageContents.SelectedIndex = 0;
                     }
                 }
@@ -2576,7 +2570,6 @@ namespace Packager
             String[] ids = new String[0];
             String[] scenarioIDs = new String[0];
             String[] scenarioRouteIDs = new String[0];
-            String[] testLocs = new String[0];
             int countDirs = 0;
             String[] contentsRaS = new String[0];
             String[] contentsAssets = new String[0];
