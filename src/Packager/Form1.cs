@@ -2808,7 +2808,7 @@ namespace Packager
                 bool completed;
 
                 // encode XML information into bytes
-                utf8encoder.Convert(xml[i].ToCharArray(), 0, xml[i].Length, input, 0, 10000, true, out charsConverted, out bytesConverted, out completed);
+                utf8encoder.Convert(xml[i].ToCharArray(), 0, xml[i].Length, input, 0, input.Length, true, out charsConverted, out bytesConverted, out completed);
 
                 // add line feed if line is not end of file
                 if (i != xml.Length - 1) { input[bytesConverted++] = (byte)'\n'; }
