@@ -81,8 +81,8 @@ namespace Packager
         private System.Windows.Forms.Button previousChoosePackageContents;
 
 
-        // button2 - 
-        private System.Windows.Forms.Button button2;
+        // cancelSelectPackageLocationPanel - 
+        private System.Windows.Forms.Button cancelSelectPackageLocationPanel;
         // automaticSearch
         private System.Windows.Forms.Button automaticSearch;
         // returnToStart
@@ -168,8 +168,8 @@ namespace Packager
         // creationInfoText
         private System.Windows.Forms.Label creationInfoText;
 
-        // label7
-        private System.Windows.Forms.Label label7;
+        // packagerFinishedResult
+        private System.Windows.Forms.Label packagerFinishedResult;
         // packagerFinishedInfo
         private System.Windows.Forms.Label packagerFinishedInfo;
         // label11
@@ -332,7 +332,7 @@ namespace Packager
 			this.packagerFinishedPanel = new System.Windows.Forms.Panel();
 			this.label11 = new System.Windows.Forms.Label();
 			this.packagerFinishedInfo = new System.Windows.Forms.Label();
-			this.label7 = new System.Windows.Forms.Label();
+			this.packagerFinishedResult = new System.Windows.Forms.Label();
 			this.returnToStart = new System.Windows.Forms.Button();
 			this.cancelPakagerFinished = new System.Windows.Forms.Button();
 			this.packagerFinished = new System.Windows.Forms.Label();
@@ -357,7 +357,7 @@ namespace Packager
 			this.label10 = new System.Windows.Forms.Label();
 			this.previousSelectPackageLocationPanel = new System.Windows.Forms.Button();
 			this.nextSelectPackageLocationPanel = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
+			this.cancelSelectPackageLocationPanel = new System.Windows.Forms.Button();
 			this.label8 = new System.Windows.Forms.Label();
 			this.choosePackageLocationBrowser = new System.Windows.Forms.FolderBrowserDialog();
 			this.choosePackageContents = new System.Windows.Forms.Panel();
@@ -642,7 +642,7 @@ namespace Packager
 			// 
 			this.packagerFinishedPanel.Controls.Add(this.label11);
 			this.packagerFinishedPanel.Controls.Add(this.packagerFinishedInfo);
-			this.packagerFinishedPanel.Controls.Add(this.label7);
+			this.packagerFinishedPanel.Controls.Add(this.packagerFinishedResult);
 			this.packagerFinishedPanel.Controls.Add(this.returnToStart);
 			this.packagerFinishedPanel.Controls.Add(this.cancelPakagerFinished);
 			this.packagerFinishedPanel.Controls.Add(this.packagerFinished);
@@ -670,14 +670,14 @@ namespace Packager
 			this.packagerFinishedInfo.TabIndex = 34;
 			this.packagerFinishedInfo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// label7
+			// packagerFinishedResult
 			// 
-			this.label7.Location = new System.Drawing.Point(8, 88);
-			this.label7.Name = "label7";
-			this.label7.Size = new System.Drawing.Size(488, 23);
-			this.label7.TabIndex = 33;
-			this.label7.Text = "Was Succesfully Created";
-			this.label7.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+			this.packagerFinishedResult.Location = new System.Drawing.Point(8, 88);
+			this.packagerFinishedResult.Name = "packagerFinishedResult";
+			this.packagerFinishedResult.Size = new System.Drawing.Size(488, 23);
+			this.packagerFinishedResult.TabIndex = 33;
+			this.packagerFinishedResult.Text = "Was Succesfully Created";
+			this.packagerFinishedResult.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
 			// returnToStart
 			// 
@@ -843,7 +843,7 @@ namespace Packager
 			this.selectPackageLocationPanel.Controls.Add(this.label10);
 			this.selectPackageLocationPanel.Controls.Add(this.previousSelectPackageLocationPanel);
 			this.selectPackageLocationPanel.Controls.Add(this.nextSelectPackageLocationPanel);
-			this.selectPackageLocationPanel.Controls.Add(this.button2);
+			this.selectPackageLocationPanel.Controls.Add(this.cancelSelectPackageLocationPanel);
 			this.selectPackageLocationPanel.Controls.Add(this.label8);
 			this.selectPackageLocationPanel.Enabled = false;
 			this.selectPackageLocationPanel.Location = new System.Drawing.Point(524, 28);
@@ -907,14 +907,14 @@ namespace Packager
 			this.nextSelectPackageLocationPanel.Text = "Next >";
 			this.nextSelectPackageLocationPanel.Click += new System.EventHandler(this.nextSelectPackageLocationPanelClick);
 			// 
-			// button2
+			// cancelSelectPackageLocationPanel
 			// 
-			this.button2.Location = new System.Drawing.Point(424, 208);
-			this.button2.Name = "button2";
-			this.button2.Size = new System.Drawing.Size(75, 23);
-			this.button2.TabIndex = 16;
-			this.button2.Text = "Cancel";
-			this.button2.Click += new System.EventHandler(this.CancelClick);
+			this.cancelSelectPackageLocationPanel.Location = new System.Drawing.Point(424, 208);
+			this.cancelSelectPackageLocationPanel.Name = "cancelSelectPackageLocationPanel";
+			this.cancelSelectPackageLocationPanel.Size = new System.Drawing.Size(75, 23);
+			this.cancelSelectPackageLocationPanel.TabIndex = 16;
+			this.cancelSelectPackageLocationPanel.Text = "Cancel";
+			this.cancelSelectPackageLocationPanel.Click += new System.EventHandler(this.CancelClick);
 			// 
 			// label8
 			// 
@@ -1244,7 +1244,7 @@ namespace Packager
             packageNameBox.TabIndex = 26;
             previousSelectPackageLocationPanel.TabIndex = 27;
             nextSelectPackageLocationPanel.TabIndex = 28;
-            button2.TabIndex = 29;
+            cancelSelectPackageLocationPanel.TabIndex = 29;
             packageLocationLabel.TabIndex = 30;
             choosePackageLocationButton.TabIndex = 31;
             previousCreatePackagePanel.TabIndex = 32;
@@ -3102,8 +3102,8 @@ namespace Packager
                 {
                     // Failing to find serz.exe changes the wording shown on the finish page.
                     // Packing still continues.
-                    label7.ForeColor = Color.Red;
-                    label7.Text = "was not successfully created - could not locate serz.exe";
+                    packagerFinishedResult.ForeColor = Color.Red;
+                    packagerFinishedResult.Text = "was not successfully created - could not locate serz.exe";
                     return new String[0];
                 }
                 serz.Start();
@@ -3294,8 +3294,8 @@ namespace Packager
             creationInfoText.Text = "Press Create to create a route package called";
 
             packagerFinishedInfo.Text = "";
-            label7.ForeColor = Color.Black;
-            label7.Text = "Was Succesfully Created";
+            packagerFinishedResult.ForeColor = Color.Black;
+            packagerFinishedResult.Text = "Was Succesfully Created";
         }
 
         //----------------------------------------------------------------------------------------------------------------------------------------
@@ -3333,7 +3333,7 @@ namespace Packager
                 resizeComponent(diff, previousCreatePackagePanel);
                 resizeComponent(diff, create);
                 resizeComponent(diff, nextCreatePackagePanel);
-                resizeComponent(diff, button2);
+                resizeComponent(diff, cancelSelectPackageLocationPanel);
                 resizeComponent(diff, nextSelectPackageLocationPanel);
                 resizeComponent(diff, previousSelectPackageLocationPanel);
                 resizeComponent(diff, cancelChoosePackageContents);

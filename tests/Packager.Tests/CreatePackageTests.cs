@@ -91,7 +91,7 @@ namespace Packager.Tests
             {
                 Wizard.Click(form, "nextCreatePackagePanelClick");
                 Assert.Equal("Pack.rpk", Wizard.Get<Label>(form, "packagerFinishedInfo").Text);
-                Assert.StartsWith("was not successfully created", Wizard.Get<Label>(form, "label7").Text);
+                Assert.StartsWith("was not successfully created", Wizard.Get<Label>(form, "packagerFinishedResult").Text);
                 using (ZipFile zip = new ZipFile(Path.Combine(standIn.Root, "Pack.rpk")))
                 {
                     Read(zip, "Assets/A/a.txt");

@@ -115,7 +115,7 @@ namespace Packager.Tests
                 {
                     Assert.Equal("", Get<Label>(form, label).Text);
                 }
-                Assert.Equal("Was Succesfully Created", Get<Label>(form, "label7").Text);
+                Assert.Equal("Was Succesfully Created", Get<Label>(form, "packagerFinishedResult").Text);
 
                 // Walking forward again: the trees are rebuilt and each page starts as it first did.
                 Wizard.ToContents(form, install);
@@ -142,7 +142,7 @@ namespace Packager.Tests
         [Fact]
         public void EveryCancelEndsTheProgram()
         {
-            String[] cancels = { "CancelPackagerIntro", "cancelFindDirectory", "cancelChoosePackageContents", "cancelNamePackage", "button2", "cancelCreatePackagePanel", "cancelPakagerFinished" };
+            String[] cancels = { "CancelPackagerIntro", "cancelFindDirectory", "cancelChoosePackageContents", "cancelNamePackage", "cancelSelectPackageLocationPanel", "cancelCreatePackagePanel", "cancelPakagerFinished" };
             MethodInfo onClick = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (String cancel in cancels)
             {
@@ -157,7 +157,7 @@ namespace Packager.Tests
         {
             using (Form1 form = Wizard.Open())
             {
-                Control[] moved = { Get<Button>(form, "button2"), Get<Button>(form, "NextPackagerIntro"), Get<Button>(form, "create") };
+                Control[] moved = { Get<Button>(form, "cancelSelectPackageLocationPanel"), Get<Button>(form, "NextPackagerIntro"), Get<Button>(form, "create") };
                 Control[] grown = { Get<Panel>(form, "choosePackageContents"), Get<TabControl>(form, "packageContents"), Get<TreeView>(form, "directoryContentsAssetsDisplay") };
                 int[] tops = Array.ConvertAll(moved, c => c.Top);
                 int[] heights = Array.ConvertAll(grown, c => c.Height);
