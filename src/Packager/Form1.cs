@@ -130,8 +130,8 @@ namespace Packager
         // FolderBrowserDialog
         private System.Windows.Forms.FolderBrowserDialog railSimDirectoryBrowser;
 
-        // directorySearchLabel
-        private System.Windows.Forms.TextBox directorySearchLabel;
+        // directorySearchBox
+        private System.Windows.Forms.TextBox directorySearchBox;
         // searchingLabelChooseDirectory
         private System.Windows.Forms.Label searchingLabelChooseDirectory;
 
@@ -156,8 +156,8 @@ namespace Packager
         // label8
         private System.Windows.Forms.Label label8;
 
-        // packageLocationLabel
-        private System.Windows.Forms.TextBox packageLocationLabel;
+        // packageLocationBox
+        private System.Windows.Forms.TextBox packageLocationBox;
         // label10
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.FolderBrowserDialog choosePackageLocationBrowser;
@@ -345,14 +345,14 @@ namespace Packager
 			this.automaticSearch = new System.Windows.Forms.Button();
 			this.informationLabelChooseDirectory2 = new System.Windows.Forms.Label();
 			this.informationLabelChooseDirectory = new System.Windows.Forms.Label();
-			this.directorySearchLabel = new System.Windows.Forms.TextBox();
+			this.directorySearchBox = new System.Windows.Forms.TextBox();
 			this.railSimDirectorySelect = new System.Windows.Forms.Button();
 			this.previousFindDirectory = new System.Windows.Forms.Button();
 			this.label16 = new System.Windows.Forms.Label();
 			this.railSimDirectoryBrowser = new System.Windows.Forms.FolderBrowserDialog();
 			this.selectPackageLocationPanel = new System.Windows.Forms.Panel();
 			this.NoSuchFileError = new System.Windows.Forms.Label();
-			this.packageLocationLabel = new System.Windows.Forms.TextBox();
+			this.packageLocationBox = new System.Windows.Forms.TextBox();
 			this.choosePackageLocationButton = new System.Windows.Forms.Button();
 			this.label10 = new System.Windows.Forms.Label();
 			this.previousSelectPackageLocationPanel = new System.Windows.Forms.Button();
@@ -716,7 +716,7 @@ namespace Packager
 			this.selectInstallDirectoryPanel.Controls.Add(this.automaticSearch);
 			this.selectInstallDirectoryPanel.Controls.Add(this.informationLabelChooseDirectory2);
 			this.selectInstallDirectoryPanel.Controls.Add(this.informationLabelChooseDirectory);
-			this.selectInstallDirectoryPanel.Controls.Add(this.directorySearchLabel);
+			this.selectInstallDirectoryPanel.Controls.Add(this.directorySearchBox);
 			this.selectInstallDirectoryPanel.Controls.Add(this.railSimDirectorySelect);
 			this.selectInstallDirectoryPanel.Controls.Add(this.previousFindDirectory);
 			this.selectInstallDirectoryPanel.Controls.Add(this.label16);
@@ -798,15 +798,15 @@ namespace Packager
 			this.informationLabelChooseDirectory.TabIndex = 25;
 			this.informationLabelChooseDirectory.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// directorySearchLabel
+			// directorySearchBox
 			// 
-			this.directorySearchLabel.Location = new System.Drawing.Point(48, 113);
-			this.directorySearchLabel.Name = "directorySearchLabel";
-			this.directorySearchLabel.Size = new System.Drawing.Size(336, 20);
-			this.directorySearchLabel.TabIndex = 24;
-			this.directorySearchLabel.WordWrap = false;
-			this.directorySearchLabel.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.locateDirectoryEnter);
-			this.directorySearchLabel.TextChanged += new System.EventHandler(this.chooseDirectoryTextChanged);
+			this.directorySearchBox.Location = new System.Drawing.Point(48, 113);
+			this.directorySearchBox.Name = "directorySearchBox";
+			this.directorySearchBox.Size = new System.Drawing.Size(336, 20);
+			this.directorySearchBox.TabIndex = 24;
+			this.directorySearchBox.WordWrap = false;
+			this.directorySearchBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.locateDirectoryEnter);
+			this.directorySearchBox.TextChanged += new System.EventHandler(this.chooseDirectoryTextChanged);
 			// 
 			// railSimDirectorySelect
 			// 
@@ -838,7 +838,7 @@ namespace Packager
 			// selectPackageLocationPanel
 			// 
 			this.selectPackageLocationPanel.Controls.Add(this.NoSuchFileError);
-			this.selectPackageLocationPanel.Controls.Add(this.packageLocationLabel);
+			this.selectPackageLocationPanel.Controls.Add(this.packageLocationBox);
 			this.selectPackageLocationPanel.Controls.Add(this.choosePackageLocationButton);
 			this.selectPackageLocationPanel.Controls.Add(this.label10);
 			this.selectPackageLocationPanel.Controls.Add(this.previousSelectPackageLocationPanel);
@@ -860,15 +860,15 @@ namespace Packager
 			this.NoSuchFileError.TabIndex = 29;
 			this.NoSuchFileError.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			// 
-			// packageLocationLabel
+			// packageLocationBox
 			// 
-			this.packageLocationLabel.Location = new System.Drawing.Point(48, 104);
-			this.packageLocationLabel.Name = "packageLocationLabel";
-			this.packageLocationLabel.Size = new System.Drawing.Size(336, 20);
-			this.packageLocationLabel.TabIndex = 28;
-			this.packageLocationLabel.WordWrap = false;
-			this.packageLocationLabel.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.chooseDeploymentLocationEnter);
-			this.packageLocationLabel.TextChanged += new System.EventHandler(this.packageLocationLabelTextChanged);
+			this.packageLocationBox.Location = new System.Drawing.Point(48, 104);
+			this.packageLocationBox.Name = "packageLocationBox";
+			this.packageLocationBox.Size = new System.Drawing.Size(336, 20);
+			this.packageLocationBox.TabIndex = 28;
+			this.packageLocationBox.WordWrap = false;
+			this.packageLocationBox.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.chooseDeploymentLocationEnter);
+			this.packageLocationBox.TextChanged += new System.EventHandler(this.packageLocationBoxTextChanged);
 			// 
 			// choosePackageLocationButton
 			// 
@@ -1217,7 +1217,7 @@ namespace Packager
             previousFindDirectory.TabIndex = 2;
             nextFindDirectory.TabIndex = 3;
             cancelFindDirectory.TabIndex = 4;
-            directorySearchLabel.TabIndex = 5;
+            directorySearchBox.TabIndex = 5;
             railSimDirectorySelect.TabIndex = 6;
             automaticSearch.TabIndex = 7;
 
@@ -1245,7 +1245,7 @@ namespace Packager
             previousSelectPackageLocationPanel.TabIndex = 27;
             nextSelectPackageLocationPanel.TabIndex = 28;
             cancelSelectPackageLocationPanel.TabIndex = 29;
-            packageLocationLabel.TabIndex = 30;
+            packageLocationBox.TabIndex = 30;
             choosePackageLocationButton.TabIndex = 31;
             previousCreatePackagePanel.TabIndex = 32;
             create.TabIndex = 33;
@@ -1304,7 +1304,7 @@ namespace Packager
             // Remove anything that may be left of the window by the call of auto or manual choose directory
             if (informationLabelChooseDirectory.Text != "Please Select your RailSim install directory below" && informationLabelChooseDirectory2.Text != "Or altenatvely try using the Automatic Search function" && informationLabelChooseDirectory.Text != "RailSim was found in the location below" && informationLabelChooseDirectory2.Text != "Please make sure that this is the RailSim install location that contains the content to be packaged")
             {
-                directorySearchLabel.Text = "";
+                directorySearchBox.Text = "";
                 initialTextText();
             }
             packagerIntroPanel.Enabled = false;
@@ -1321,7 +1321,7 @@ namespace Packager
             }
             else
             {
-                directorySearchLabel.Focus();
+                directorySearchBox.Focus();
             }
         }
         #endregion
@@ -1379,7 +1379,7 @@ namespace Packager
             {
                 // Setting the text runs chooseDirectoryTextChanged, which checks the folder and
                 // enables Next.
-                directorySearchLabel.Text = location;
+                directorySearchBox.Text = location;
             }
         }
         #endregion
@@ -1396,7 +1396,7 @@ namespace Packager
             {
                 string path = railSimDirectoryBrowser.SelectedPath;
                 DirectoryInfo dir = new DirectoryInfo(path);
-                directorySearchLabel.Text = dir.FullName;
+                directorySearchBox.Text = dir.FullName;
                 manualDirectoryChoice(dir, true);
             }
             Console.WriteLine("Directory Browser Closed");
@@ -1415,7 +1415,7 @@ namespace Packager
             // folder.
             try
             {
-                DirectoryInfo dir = new DirectoryInfo(directorySearchLabel.Text);
+                DirectoryInfo dir = new DirectoryInfo(directorySearchBox.Text);
                 manualDirectoryChoice(dir, true);
             }
             catch
@@ -1424,7 +1424,7 @@ namespace Packager
                 Console.WriteLine("no file");
                 Console.WriteLine();
                 nextFindDirectory.Enabled = false;
-                if (directorySearchLabel.Text == "")
+                if (directorySearchBox.Text == "")
                 {
                     noTextText();
                 }
@@ -1470,10 +1470,10 @@ namespace Packager
         {
             directorySearchBar.Visible = true;
             directorySearchBar.Enabled = true;
-            directorySearchLabel.Text = "";
-            directorySearchLabel.Update();
-            directorySearchLabel.Enabled = false;
-            directorySearchLabel.Update();
+            directorySearchBox.Text = "";
+            directorySearchBox.Update();
+            directorySearchBox.Enabled = false;
+            directorySearchBox.Update();
             informationLabelChooseDirectory.Visible = false;
             informationLabelChooseDirectory2.Visible = false;
             automaticSearchInfo.Visible = false;
@@ -1488,8 +1488,8 @@ namespace Packager
             directorySearchBar.Value = 0;
             directorySearchBar.Enabled = false;
             directorySearchBar.Visible = false;
-            directorySearchLabel.Enabled = true;
-            directorySearchLabel.Update();
+            directorySearchBox.Enabled = true;
+            directorySearchBox.Update();
             searchingLabelChooseDirectory.Visible = false;
             informationLabelChooseDirectory.Visible = true;
             informationLabelChooseDirectory2.Visible = true;
@@ -1526,12 +1526,12 @@ namespace Packager
                     temp = getEarliestRailSimFile(resultant);
                 }
                 nextFindDirectory.Enabled = true;
-                directorySearchLabel.Text = temp.DirectoryName;
+                directorySearchBox.Text = temp.DirectoryName;
                 validDirectoryText();
             }
             else
             {
-                directorySearchLabel.Text = "";
+                directorySearchBox.Text = "";
                 autoSearchFailureText();
             }
 
@@ -1786,7 +1786,7 @@ namespace Packager
             catch (DirectoryNotFoundException)
             {
                 nextFindDirectory.Enabled = false;
-                if (directorySearchLabel.Text == "" && errors != false)
+                if (directorySearchBox.Text == "" && errors != false)
                 {
                     noTextText();
                 }
@@ -1846,7 +1846,7 @@ namespace Packager
         //-------------------- Directory Contents Buttons - Choose Package Contents Panel ----------------
         private void clearText()
         {
-            directorySearchLabel.Text = "";
+            directorySearchBox.Text = "";
             informationLabelChooseDirectory.Text = "";
             informationLabelChooseDirectory2.Text = "";
         }
@@ -1864,7 +1864,7 @@ namespace Packager
             }
             else
             {
-                directorySearchLabel.Focus();
+                directorySearchBox.Focus();
             }
         }
 
@@ -1882,8 +1882,8 @@ namespace Packager
 
             // Paths are built from the text box, so they use whatever folder text is currently
             // shown.
-            String assetsPath = directorySearchLabel.Text + "\\Assets";
-            String contentPath = directorySearchLabel.Text + "\\Content\\Routes";
+            String assetsPath = directorySearchBox.Text + "\\Assets";
+            String contentPath = directorySearchBox.Text + "\\Content\\Routes";
             if (Directory.Exists(assetsPath))
             {
                 DirectoryInfo[] assetDirContents = new DirectoryInfo(assetsPath).GetDirectories();
@@ -2116,7 +2116,7 @@ namespace Packager
 
             TreeNode node = e.Node;
             // The node's FullPath under Assets gives the real folder to read.
-            string path = directorySearchLabel.Text + "\\Assets\\" + node.FullPath;
+            string path = directorySearchBox.Text + "\\Assets\\" + node.FullPath;
             DirectoryInfo thisDir = new DirectoryInfo(path);
         
             // Children are filled in only once. The first expand replaces the placeholder with the
@@ -2190,8 +2190,8 @@ namespace Packager
                 for (int i = 0; i < droppedPaths.Length; i++)
                 {
                     Console.WriteLine(droppedPaths[i]);
-                    String pathAssets = directorySearchLabel.Text + "\\Assets\\";
-                    String pathContent = directorySearchLabel.Text + "\\Content\\Routes\\";
+                    String pathAssets = directorySearchBox.Text + "\\Assets\\";
+                    String pathContent = directorySearchBox.Text + "\\Content\\Routes\\";
                     if (checkRoute(droppedPaths[i], pathAssets))
                     {
                         // Folders under Assets\Brimedor are taken only when the program is started
@@ -2258,7 +2258,7 @@ namespace Packager
                     TreeNode rootNode = new TreeNode(breakDown[0]);
                     TreeNode routeNode = rootNode.Nodes.Add(breakDown[1]);
                     // Find out if route contains scenarios, and if it does add them to scenarios trees.
-                    DirectoryInfo[] routeContents = new DirectoryInfo(directorySearchLabel.Text + "\\Content\\Routes\\" + breakDown[1]).GetDirectories();
+                    DirectoryInfo[] routeContents = new DirectoryInfo(directorySearchBox.Text + "\\Content\\Routes\\" + breakDown[1]).GetDirectories();
                     // The "Content" child marks the route itself as selected. A drop of only its
                     // Scenarios folder leaves it out.
                     if (breakDown.Length == 2)
@@ -2448,7 +2448,7 @@ namespace Packager
             }
             else
             {
-                packageLocationLabel.Focus();
+                packageLocationBox.Focus();
             }
         }
 
@@ -2491,22 +2491,22 @@ namespace Packager
         {
             if (choosePackageLocationBrowser.ShowDialog() != DialogResult.Cancel)
             {
-                packageLocationLabel.Text = choosePackageLocationBrowser.SelectedPath;
+                packageLocationBox.Text = choosePackageLocationBrowser.SelectedPath;
             }
             nextSelectPackageLocationPanel.Focus();
         }
 
-        private void packageLocationLabelTextChanged(System.Object sender, System.EventArgs e)
+        private void packageLocationBoxTextChanged(System.Object sender, System.EventArgs e)
         {
 
             // An empty box disables Next without an error. A missing folder disables it with a
             // message.
-            if (packageLocationLabel.Text == "")
+            if (packageLocationBox.Text == "")
             {
                 NoSuchFileError.Text = "";
                 nextSelectPackageLocationPanel.Enabled = false;
             }
-            else if (!Directory.Exists(packageLocationLabel.Text))
+            else if (!Directory.Exists(packageLocationBox.Text))
             {
                 NoSuchFileError.ForeColor = Color.Red;
                 NoSuchFileError.Text = "Folder does not exist";
@@ -2523,8 +2523,8 @@ namespace Packager
         {
             selectPackageLocationPanel.Enabled = false;
             selectPackageLocationPanel.Visible = false;
-            // The label text is display only. Creation reads the folder from packageLocationLabel.
-            confirmFilelist.Text = processAmpersands(packageLocationLabel.Text);
+            // The label text is display only. Creation reads the folder from packageLocationBox.
+            confirmFilelist.Text = processAmpersands(packageLocationBox.Text);
             createPackagePanel.Visible = true;
             createPackagePanel.Enabled = true;
             create.Focus();
@@ -2546,7 +2546,7 @@ namespace Packager
             }
             else
             {
-                packageLocationLabel.Focus();
+                packageLocationBox.Focus();
             }
         }
         private void createClick(System.Object sender, System.EventArgs e)
@@ -2564,7 +2564,7 @@ namespace Packager
             creationProgressBar.Maximum = maxCreationValue + (maxRouteAndScenariosValue * 2);
 
             // Gets all the file paths that are supposed to be written into package
-            ZipOutputStream package = new ZipOutputStream(File.Create(packageLocationLabel.Text + "\\" + packageNameBox.Text + ".rpk"));
+            ZipOutputStream package = new ZipOutputStream(File.Create(packageLocationBox.Text + "\\" + packageNameBox.Text + ".rpk"));
 
             // Find Routes - to create route file
             String[] ids = new String[0];
@@ -2597,9 +2597,9 @@ namespace Packager
                 // A path whose second and third characters are ":\" is already absolute. Any other
                 // path is relative to the install folder and gets the folder prefixed, so
                 // "Assets\X" becomes "<install>\Assets\X".
-                if (packageContents[i].Substring(1, 2) != ":\\" && (packageContents[i].Length < directorySearchLabel.Text.Length || packageContents[i].Substring(0, directorySearchLabel.Text.Length) != directorySearchLabel.Text))
+                if (packageContents[i].Substring(1, 2) != ":\\" && (packageContents[i].Length < directorySearchBox.Text.Length || packageContents[i].Substring(0, directorySearchBox.Text.Length) != directorySearchBox.Text))
                 {
-                    packageContents[i] = directorySearchLabel.Text + "\\" + packageContents[i];
+                    packageContents[i] = directorySearchBox.Text + "\\" + packageContents[i];
                 }
                 // Only existing directories are counted here. Every other entry counts as a file
                 // when the progress share is split below.
@@ -2664,14 +2664,14 @@ namespace Packager
                             progressIncrease -= progressIncreaseInt;
                         }
                         // Find IDs for route and add them to list if they do not exist already in ids
-                        ids = extractFileID(packageContents[i], directorySearchLabel.Text + "\\Content\\Routes\\", ids);
+                        ids = extractFileID(packageContents[i], directorySearchBox.Text + "\\Content\\Routes\\", ids);
                         FileInfo file = new FileInfo(packageContents[i]);
-                        writeFile(file, package, directorySearchLabel.Text, progressIncreaseInt);
+                        writeFile(file, package, directorySearchBox.Text, progressIncreaseInt);
                     }
                     else if (Directory.Exists(packageContents[i]))
                     {
                         DirectoryInfo dir = new DirectoryInfo(packageContents[i]);
-                        ids = traverseDirectoryPath(dir, package, ids, directorySearchLabel.Text, dirsIncrease);
+                        ids = traverseDirectoryPath(dir, package, ids, directorySearchBox.Text, dirsIncrease);
                     }
                     else
                     {
@@ -2706,7 +2706,7 @@ namespace Packager
 
                     // Route IDs select blocks from the install's Routes.xml. The result is written
                     // as a single Route.xml entry in the package.
-                    String[] files = findXML(ids, directorySearchLabel.Text + "\\Content\\Routes.xml", "\t\t<cRouteProperties d:id=\"", routeAndScenariosAddition * ids.Length, false);
+                    String[] files = findXML(ids, directorySearchBox.Text + "\\Content\\Routes.xml", "\t\t<cRouteProperties d:id=\"", routeAndScenariosAddition * ids.Length, false);
                     Console.WriteLine();
                     writeXMLToZip(package, "\\Content\\Routes\\Route.xml", files, ids);
                 }
@@ -2727,7 +2727,7 @@ namespace Packager
                         {
                             String[] scenarioFiles = findXML(
                                 scenarioList
-                                , directorySearchLabel.Text + "\\Content\\Routes\\" + currentRouteID + "\\Scenarios.xml"
+                                , directorySearchBox.Text + "\\Content\\Routes\\" + currentRouteID + "\\Scenarios.xml"
                                 , "\t\t<cScenarioProperties d:id=\"", routeAndScenariosAddition * scenarioList.Length, true);
                             writeXMLToZip(package, "\\Content\\Routes\\" + currentRouteID + "\\ScenarioInfo.xml", scenarioFiles, scenarioList);
                             if (i < scenarioIDs.Length - 1)
@@ -3094,9 +3094,9 @@ namespace Packager
                 {
                     serz.StartInfo.FileName = currentDirectory + "\\serz.exe";
                 }
-                else if (File.Exists(directorySearchLabel.Text + "\\serz.exe"))
+                else if (File.Exists(directorySearchBox.Text + "\\serz.exe"))
                 {
-                    serz.StartInfo.FileName = directorySearchLabel.Text + "\\serz.exe";
+                    serz.StartInfo.FileName = directorySearchBox.Text + "\\serz.exe";
                 }
                 else
                 {
@@ -3279,7 +3279,7 @@ namespace Packager
             invalidNameError.Text = "";
             nextNamePackage.Enabled = false;
 
-            packageLocationLabel.Text = "";
+            packageLocationBox.Text = "";
             nextSelectPackageLocationPanel.Enabled = false;
 
             creationProgressBar.Value = 0;

@@ -106,7 +106,7 @@ namespace Packager.Tests
                     using (Form1 form = developer ? Wizard.Open("-Developer") : Wizard.Open())
                     {
                         Wizard.ToContents(form, install);
-                        String root = Wizard.Get<TextBox>(form, "directorySearchLabel").Text;
+                        String root = Wizard.Get<TextBox>(form, "directorySearchBox").Text;
                         String[] dropped = { root + "\\Assets\\A\\sub", root + "\\Content\\Routes\\" + StandIn.R2, root + "\\Assets\\Brimedor" };
                         DataObject data = new DataObject("FileDrop", dropped);
                         TreeView packageRoutes = Tree(form, "packageContentsRaSDisplay");

@@ -46,7 +46,7 @@ namespace Packager.Tests
                     using (Form1 form = Wizard.Open())
                     {
                         Wizard.Click(form, "nextPackagerIntroClick");
-                        Assert.Equal(install, Wizard.Get<TextBox>(form, "directorySearchLabel").Text);
+                        Assert.Equal(install, Wizard.Get<TextBox>(form, "directorySearchBox").Text);
                         Assert.Equal(Found, Message(form));
                         Assert.True(Next(form).Enabled);
                     }
@@ -75,7 +75,7 @@ namespace Packager.Tests
                 standIn.Write("OnlyRoutes\\Content\\Routes.xml");
                 standIn.Write("Other\\readme.txt");
                 Wizard.Click(form, "nextPackagerIntroClick");
-                TextBox box = Wizard.Get<TextBox>(form, "directorySearchLabel");
+                TextBox box = Wizard.Get<TextBox>(form, "directorySearchBox");
                 Panel contents = Wizard.Get<Panel>(form, "choosePackageContents");
                 KeyPressEventArgs enter = new KeyPressEventArgs('\r');
 
@@ -134,7 +134,7 @@ namespace Packager.Tests
                         File.SetLastWriteTime(exe, new DateTime(2005 - 2 * i, 1, 1));
                     }
                     Wizard.Click(form, "setupInstallChooseDirectoryClick");
-                    Assert.EndsWith("Early", Wizard.Get<TextBox>(form, "directorySearchLabel").Text);
+                    Assert.EndsWith("Early", Wizard.Get<TextBox>(form, "directorySearchBox").Text);
                     Assert.Equal(Found, Message(form));
                     Assert.True(Next(form).Enabled);
                 }

@@ -39,7 +39,7 @@ namespace Packager.Tests
         public static void ToContents(Form1 form, String install)
         {
             Click(form, "nextPackagerIntroClick");
-            Get<TextBox>(form, "directorySearchLabel").Text = install;
+            Get<TextBox>(form, "directorySearchBox").Text = install;
             Click(form, "nextFindDirectoryClick");
         }
 
@@ -88,7 +88,7 @@ namespace Packager.Tests
             Click(form, "nextChoosePackageContentsClick");
             Get<TextBox>(form, "packageNameBox").Text = name;
             Click(form, "nextNamePackageClick");
-            Get<TextBox>(form, "packageLocationLabel").Text = folder;
+            Get<TextBox>(form, "packageLocationBox").Text = folder;
             Click(form, "nextSelectPackageLocationPanelClick");
             Click(form, "createClick");
         }

@@ -48,7 +48,7 @@ namespace Packager.Tests
                 Wizard.ToName(form, standIn.Lay());
                 Get<TextBox>(form, "packageNameBox").Text = "Pack";
                 Wizard.Click(form, "nextNamePackageClick");
-                TextBox folder = Get<TextBox>(form, "packageLocationLabel");
+                TextBox folder = Get<TextBox>(form, "packageLocationBox");
                 Label error = Get<Label>(form, "NoSuchFileError");
                 Button next = Get<Button>(form, "nextSelectPackageLocationPanel");
                 String[][] cases = {
@@ -75,7 +75,7 @@ namespace Packager.Tests
                 Wizard.ToName(form, install);
                 Get<TextBox>(form, "packageNameBox").Text = "Pack";
                 Wizard.Click(form, "nextNamePackageClick");
-                Get<TextBox>(form, "packageLocationLabel").Text = standIn.Root;
+                Get<TextBox>(form, "packageLocationBox").Text = standIn.Root;
                 Wizard.Click(form, "nextSelectPackageLocationPanelClick");
 
                 String[][] back = {
@@ -92,7 +92,7 @@ namespace Packager.Tests
                     Assert.True(Get<Button>(form, step[2]).Enabled, step[0]);
                 }
                 Assert.Equal("Pack", Get<TextBox>(form, "packageNameBox").Text);
-                Assert.Equal(standIn.Root, Get<TextBox>(form, "packageLocationLabel").Text);
+                Assert.Equal(standIn.Root, Get<TextBox>(form, "packageLocationBox").Text);
                 Wizard.Click(form, "nextPackagerIntroClick");
                 Wizard.Click(form, "nextFindDirectoryClick");
                 Wizard.Node(Get<TreeView>(form, "packageContentsAssetsDisplay"), "A");
@@ -107,7 +107,7 @@ namespace Packager.Tests
                 {
                     Assert.Empty(Get<TreeView>(form, tree).Nodes);
                 }
-                foreach (String text in new String[] { "packageNameBox", "packageLocationLabel" })
+                foreach (String text in new String[] { "packageNameBox", "packageLocationBox" })
                 {
                     Assert.Equal("", Get<TextBox>(form, text).Text);
                 }
@@ -127,7 +127,7 @@ namespace Packager.Tests
                 Get<TextBox>(form, "packageNameBox").Text = "Pack";
                 Wizard.Click(form, "nextNamePackageClick");
                 Assert.False(Get<Button>(form, "nextSelectPackageLocationPanel").Enabled);
-                Get<TextBox>(form, "packageLocationLabel").Text = standIn.Root;
+                Get<TextBox>(form, "packageLocationBox").Text = standIn.Root;
                 Wizard.Click(form, "nextSelectPackageLocationPanelClick");
                 Assert.Equal(0, Get<ProgressBar>(form, "creationProgressBar").Value);
                 Assert.StartsWith("Press Create", Get<Label>(form, "creationInfoText").Text);
